@@ -22,8 +22,8 @@ public class TransformChange : MonoBehaviour {
         // 8.5 s covers the 3 s wait plus the 5 s CostTime glide, so touch control only starts once
         // the camera has settled.
         yield return new WaitForSeconds(8.5f);
-        this.GetComponent<FirstFingerControl>().enabled = true;
-        this.GetComponent<FirstCameraRotate>().enabled = true;
+        this.GetComponent<FingerControl>().enabled = true;
+        this.GetComponent<CameraRotate>().enabled = true;
     }
 
 	// Update is called once per frame

@@ -39,6 +39,7 @@ namespace UnityEngine
             QuitRequested = false;
             Reachability = NetworkReachability.ReachableViaLocalAreaNetwork;
             Time.time = 0;
+            pointer = Vector2.zero;
             pending = Load(scene);
             if (pending == null)
                 return false;

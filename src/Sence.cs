@@ -484,14 +484,12 @@ public class Sence : MonoBehaviour
     }
     #endregion
     #region 第二个分解
-    /// <summary>
-    /// Unlike the other handlers, this one leaves Step unchanged.
-    /// </summary>
     public void TwoMethod1()
     {
         TwoBtn[0].GetComponent<Image>().sprite = rear[0];
         TwoBtn[0].GetComponent<Button>().enabled = false;
         TwoBtn[0].GetComponent<Methodes>().enabled = true;
+        Step = 1;
         StartCoroutine(delay(2));
         StartCoroutine("delayMaskImage");
     }

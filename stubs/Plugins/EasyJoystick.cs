@@ -8,9 +8,7 @@ public class EasyJoystick
 {
     public delegate void JoystickMoveHandler(MovingJoystick move);
 
-    public delegate void JoystickMoveEndHandler(MovingJoystick move);
-
     public static event JoystickMoveHandler On_JoystickMove;
 
-    public static event JoystickMoveEndHandler On_JoystickMoveEnd;
+    public static event JoystickMoveHandler On_JoystickMoveEnd;
 }

@@ -78,8 +78,6 @@ namespace UnityEngine
         }
 
         public T GetComponent<T>() => gameObject.GetComponent<T>();
-
-        public void SendMessage(string methodName, object value = null) => gameObject.SendMessage(methodName, value);
     }
 
     public class Behaviour : Component
@@ -145,7 +143,6 @@ namespace UnityEngine
 
         public Transform parent { get; private set; }
         public Vector3 localScale = Vector3.one;
-        public new Transform transform => this;
 
         public Vector3 localPosition { get => local; set => local = value; }
 

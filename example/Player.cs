@@ -2,6 +2,7 @@
 using System;
 using System.Globalization;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -38,6 +39,9 @@ public static class Player
             case "net":
                 Host.Reachability = words[1] == "off" ? NetworkReachability.NotReachable : NetworkReachability.ReachableViaLocalAreaNetwork;
                 break;
+            case "set":
+                Set(words[1], words[2], words[3]);
+                break;
             case "show":
                 Show();
                 break;
@@ -54,6 +58,32 @@ public static class Player
             Console.WriteLine("No active object " + name);
         return found;
     }
+
+    /// <summary>Sets a public field or property of one of the object's components, as the inspector or a drag would.</summary>
+    static void Set(string objectName, string memberName, string value)
+    {
+        var gameObject = Find(objectName);
+        if (gameObject == null)
+            return;
+        foreach (var component in gameObject.GetComponents<Component>())
+        {
+            var type = component.GetType();
+            if (type.GetProperty(memberName) is PropertyInfo property && property.CanWrite)
+            {
+                property.SetValue(component, Read(value, property.PropertyType));
+                return;
+            }
+            if (type.GetField(memberName) is FieldInfo field)
+            {
+                field.SetValue(component, Read(value, field.FieldType));
+                return;
+            }
+        }
+        Console.WriteLine("No member " + memberName + " on " + objectName);
+    }
+
+    static object Read(string value, Type type) =>
+        type.IsEnum ? Enum.Parse(type, value) : Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
 
     static void Show()
     {

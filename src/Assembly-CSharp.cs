@@ -197,6 +197,7 @@ public class JsonRead : MonoBehaviour
 			return null;
 		}
 		string text = streamReader.ReadToEnd();
+		streamReader.Close();
 		if (text.Length > 0)
 		{
 			return JsonUtility.FromJson<KHouse>(text);
@@ -460,11 +461,11 @@ public class Login : MonoBehaviour
 		string text = www.text;
 		int num = text.IndexOf("Data") + 7;
 		int num2 = text.IndexOf("BackUrl") - 5;
-		LoginReturntxt = text.Substring(num, num2 - num + 2);
+		LoginReturntxt = (num < 7 || num2 < num - 2) ? string.Empty : text.Substring(num, num2 - num + 2);
 		Rrrrr.text = "pp" + www.text;
-		PlayerPrefs.SetString("Logintoken", LoginReturntxt);
-		if (LoginReturntxt != null)
+		if (LoginReturntxt != string.Empty)
 		{
+			PlayerPrefs.SetString("Logintoken", LoginReturntxt);
 			StartCoroutine("NextScene");
 		}
 	}

@@ -35,8 +35,9 @@ public class CameraRotate : MonoBehaviour
         ismove = false;
         transform.position = _referenceObj.transform.position;
         Vector3 angles = transform.eulerAngles;
-        x = angles.x;
-        y = angles.y;
+        // x and y are the yaw and pitch before LateUpdate's 0.2 scaling.
+        x = angles.y / 0.2f;
+        y = angles.x / 0.2f;
     }
     public void ResetAll()
     {

@@ -27,6 +27,8 @@ public class FingerControl : MonoBehaviour
 
     void Update()
     {
+        if (GameObject.Find("ControlObject").GetComponent<StatusControl>().Status != StatusControl.ActionStatus.OTHERCHURCH)
+            return;
         if (Input.touchCount == 1)
         {
             if (Input.GetTouch(0).phase == TouchPhase.Moved)
@@ -77,9 +79,6 @@ public class FingerControl : MonoBehaviour
         }
 
 
-
-        if (GameObject.Find("ControlObject").GetComponent<StatusControl>().Status != StatusControl.ActionStatus.OTHERCHURCH)
-            return;
 
     }
 

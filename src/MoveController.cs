@@ -4,12 +4,10 @@ public class MoveController : MonoBehaviour
 
 
 
-    void Start()
+    void OnEnable()
     {
 
 
-        // Subscribed in Start but removed in OnDisable, so after a disable and re-enable the
-        // handlers stay unsubscribed.
         EasyJoystick.On_JoystickMove += OnJoystickMove;
         EasyJoystick.On_JoystickMoveEnd += OnJoystickMoveEnd;
 

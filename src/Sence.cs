@@ -810,7 +810,7 @@ public class Sence : MonoBehaviour
         }
         if (code == 2)
         {
-            for (int a = 0; a <= ThreeBtn.Length; a++)
+            for (int a = 0; a < TwoBtn.Length; a++)
             {
                 TwoBtn[a].gameObject.SetActive(false);
                 TwoBtn[11].gameObject.SetActive(false);

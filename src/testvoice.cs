@@ -92,9 +92,10 @@ public class testvoice : MonoBehaviour
     public void shengcheng()
     {
 
-        // The value is assigned just before it is compared. Setting it to 0.385 makes the first
-        // branch run, and that branch then moves the slider to 0.685.
-        slider.value = 0.385f;
+        // The first call sets the slider to 0.385 and places the first marker, then moves the
+        // slider to 0.685; the next call, with the slider still there, places the second marker.
+        if (slider.value != 0.685f)
+            slider.value = 0.385f;
 
         if (slider.value == 0.385f)
         {
@@ -108,14 +109,14 @@ public class testvoice : MonoBehaviour
 
 
             float dis = Vector3.Distance(gam[0].transform.position, gam[1].transform.position);
-            float dis2 = Vector3.Distance(gam[1].transform.position, gam[1].transform.position);
+            float dis2 = gam[1].GetComponent<RectTransform>().anchoredPosition.x;
 
             Vector3 pos = gam[0].GetComponent<RectTransform>().anchoredPosition;
             float posadd = pos.x;
 
             // Centres the bar between the two markers on a fixed row at y = -505. Its width is the
             // distance between the markers and its height is 10.
-            gam[2].GetComponent<RectTransform>().anchoredPosition = new Vector3((dis + dis2) / 2, -505, 0);
+            gam[2].GetComponent<RectTransform>().anchoredPosition = new Vector3((posadd + dis2) / 2, -505, 0);
             gam[2].GetComponent<RectTransform>().sizeDelta = new Vector2(dis, 10);
         }
 

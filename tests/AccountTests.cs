@@ -1,3 +1,5 @@
+using System.Net;
+using System.Net.Http;
 using com.kc.namecard;
 using UnityEngine;
 using UnityEngine.UI;
@@ -15,6 +17,25 @@ public class AccountTests
         string token = PlayerPrefs.GetString("Logintoken");
         Assert.Equal(Login.LoginStant.LoginReturntxt, token);
         Assert.StartsWith("{\"PhoneNumber\":\"" + App.Unpaid + "\",\"ExpiryDate\":null,", pay.AESDecrypt(token, "YOUR_AES_KEY"));
+    }
+
+    [Fact]
+    public void FailedLoginStaysOnTheLoginScreen()
+    {
+        App.Open("Login");
+        App.Run("send Login MloginStart", "wait 1");
+        Assert.Equal("Login", Host.Scene);
+        Assert.False(PlayerPrefs.HasKey("Logintoken"));
+        HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:1/");
+        try
+        {
+            Assert.DoesNotContain("Exception", App.Run("type PhoneInput " + App.Unpaid, "send Login jtos", "send Login MloginStart", "wait 1"));
+            Assert.Equal("Login", Host.Scene);
+        }
+        finally
+        {
+            HttpClient.DefaultProxy = new WebProxy(App.Server.ProxyAddress);
+        }
     }
 
     [Fact]

@@ -22,6 +22,8 @@ public class ChurchTests
         App.Run("wait 0.4");
         Assert.True(App.Get<CameraRotate>("Camera").enabled);
         Assert.True(App.Get<FingerControl>("Camera").enabled);
+        Near(10, camera.eulerAngles.x);
+        Near(30, camera.eulerAngles.y);
     }
 
     [Fact]
@@ -30,13 +32,13 @@ public class ChurchTests
         App.Open("001");
         var camera = GameObject.Find("Camera").transform;
         App.Run("wait 9", "touch 100 100", "touch 110 100");
-        // x: 10 + 100 * 5 + 10 * 5 = 560; y: 30 - 100 * 2.4 = -210, clamped to -20; both scaled by 0.2.
+        // x: 150 + 100 * 5 + 10 * 5 = 700; y: 50 - 100 * 2.4 = -190, clamped to -20; both scaled by 0.2.
         Near(356, camera.eulerAngles.x);
-        Near(112, camera.eulerAngles.y);
+        Near(140, camera.eulerAngles.y);
         Near(1.5f, camera.position.y);
         Near(-12, camera.position.z);
         App.Run("touch 110.4 100");
-        Near(112, camera.eulerAngles.y);
+        Near(140, camera.eulerAngles.y);
     }
 
     [Fact]
@@ -47,8 +49,8 @@ public class ChurchTests
         App.Get<StatusControl>("ControlObject").Status = StatusControl.ActionStatus.OTHERCHURCH;
         var rotate = App.Get<CameraRotate>("Camera");
         App.Run("touch 100 100");
-        Near(10, rotate.x);
-        Near(30, rotate.y);
+        Near(150, rotate.x);
+        Near(50, rotate.y);
     }
 
     [Fact]

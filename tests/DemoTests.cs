@@ -74,7 +74,7 @@ public class DemoTests
     }
 
     [Fact]
-    public void SideParkingFirstTapTurnsItsKeyWordGreen()
+    public void SideParkingTapsTurnItsKeyWordGreenAndHideItsButtons()
     {
         App.LogIn(App.Paid);
         App.Run("send pay ClickTwo", "wait 0.2", "wait 23", "send Sence TwoStep1");
@@ -84,6 +84,8 @@ public class DemoTests
         Assert.StartsWith("步骤一：" + Green + "挂一档", Step);
         App.Run("wait 1.5");
         Assert.False(App.Shown("TwoBtn0") || App.Shown("MaskImage"));
+        App.Run("set Sence Step 3", "send Sence TwoMethod5", "wait 1.6");
+        Assert.False(Sence.msence.TwoBtn[11].GetComponent<Methodes>().enabled);
     }
 
     [Fact]
@@ -138,11 +140,13 @@ public class DemoTests
     }
 
     [Fact]
-    public void ShengchengPlacesTheFirstMarkerAtTheHandle()
+    public void ShengchengPlacesTheMarkersAtTheHandle()
     {
         HillStart();
         App.Run("send testvoice shengcheng");
         Assert.Equal(0.685f, App.Get<Slider>("Slider").value);
         Assert.Equal(-115f, App.Get<RectTransform>("gam0").anchoredPosition.x, 0.01f);
+        App.Run("send testvoice shengcheng");
+        Assert.Equal(185f, App.Get<RectTransform>("gam1").anchoredPosition.x, 0.01f);
     }
 }

@@ -26,6 +26,7 @@ public class AccountTests
         App.Run("send Login MloginStart", "wait 1");
         Assert.Equal("Login", Host.Scene);
         Assert.False(PlayerPrefs.HasKey("Logintoken"));
+        var proxy = HttpClient.DefaultProxy;
         HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:1/");
         try
         {
@@ -34,7 +35,7 @@ public class AccountTests
         }
         finally
         {
-            HttpClient.DefaultProxy = new WebProxy(App.Server.ProxyAddress);
+            HttpClient.DefaultProxy = proxy;
         }
     }
 

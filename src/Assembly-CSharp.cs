@@ -277,7 +277,7 @@ public class Login : MonoBehaviour
 
 	public InputField username_input;
 
-	private string txt3;
+	private string loginJson;
 
 	public string txttest;
 
@@ -345,10 +345,8 @@ public class Login : MonoBehaviour
 		jsonData["PhoneNumber"] = username_input.text;
 		jsonData["AppVersion"] = ANDorIOS;
 		jsonData["IMEI"] = SystemInfo.deviceUniqueIdentifier;
-		string text = jsonData.ToJson();
-		JsonData jsonData2 = JsonMapper.ToObject(text);
-		txt3 = text;
-		print(text);
+		loginJson = jsonData.ToJson();
+		print(loginJson);
 		OnBtnEncryption();
 	}
 
@@ -359,30 +357,26 @@ public class Login : MonoBehaviour
 
 	public static string AESEncrypt(string toEncrypt, string key = "", string iv = "")
 	{
-		if (string.IsNullOrEmpty(key))
-		{
-		}
 		if (string.IsNullOrEmpty(iv))
 		{
 			iv = IV;
 		}
-		string result = string.Empty;
 		try
 		{
-			byte[] bytes = Encoding.UTF8.GetBytes(GetKey(key));
-			byte[] bytes2 = Encoding.UTF8.GetBytes(iv);
-			byte[] bytes3 = Encoding.UTF8.GetBytes(toEncrypt);
+			byte[] keyBytes = Encoding.UTF8.GetBytes(GetKey(key));
+			byte[] ivBytes = Encoding.UTF8.GetBytes(iv);
+			byte[] plainBytes = Encoding.UTF8.GetBytes(toEncrypt);
 			RijndaelManaged rijndaelManaged = new RijndaelManaged();
 			rijndaelManaged.BlockSize = 128;
 			rijndaelManaged.KeySize = 256;
 			rijndaelManaged.FeedbackSize = 128;
 			rijndaelManaged.Padding = PaddingMode.PKCS7;
-			rijndaelManaged.Key = bytes;
-			rijndaelManaged.IV = bytes2;
+			rijndaelManaged.Key = keyBytes;
+			rijndaelManaged.IV = ivBytes;
 			rijndaelManaged.Mode = CipherMode.CBC;
 			ICryptoTransform cryptoTransform = rijndaelManaged.CreateEncryptor();
-			byte[] inArray = cryptoTransform.TransformFinalBlock(bytes3, 0, bytes3.Length);
-			return Convert.ToBase64String(inArray, 0, inArray.Length);
+			byte[] cipherBytes = cryptoTransform.TransformFinalBlock(plainBytes, 0, plainBytes.Length);
+			return Convert.ToBase64String(cipherBytes, 0, cipherBytes.Length);
 		}
 		catch
 		{
@@ -392,30 +386,26 @@ public class Login : MonoBehaviour
 
 	public static string AESDecrypt(string toDecrypt, string key = "", string iv = "")
 	{
-		if (string.IsNullOrEmpty(key))
-		{
-		}
 		if (string.IsNullOrEmpty(iv))
 		{
 			iv = IV;
 		}
-		string @string = string.Empty;
 		try
 		{
-			byte[] bytes = Encoding.UTF8.GetBytes(GetKey(key));
-			byte[] bytes2 = Encoding.UTF8.GetBytes(iv);
-			byte[] inputBuffer = Convert.FromBase64String(toDecrypt);
+			byte[] keyBytes = Encoding.UTF8.GetBytes(GetKey(key));
+			byte[] ivBytes = Encoding.UTF8.GetBytes(iv);
+			byte[] cipherBytes = Convert.FromBase64String(toDecrypt);
 			RijndaelManaged rijndaelManaged = new RijndaelManaged();
 			rijndaelManaged.BlockSize = 128;
 			rijndaelManaged.KeySize = 256;
 			rijndaelManaged.FeedbackSize = 128;
 			rijndaelManaged.Padding = PaddingMode.PKCS7;
-			rijndaelManaged.Key = bytes;
-			rijndaelManaged.IV = bytes2;
+			rijndaelManaged.Key = keyBytes;
+			rijndaelManaged.IV = ivBytes;
 			rijndaelManaged.Mode = CipherMode.CBC;
 			ICryptoTransform cryptoTransform = rijndaelManaged.CreateDecryptor();
-			byte[] bytes3 = cryptoTransform.TransformFinalBlock(inputBuffer, 0, inputBuffer.Length);
-			return Encoding.UTF8.GetString(bytes3);
+			byte[] plainBytes = cryptoTransform.TransformFinalBlock(cipherBytes, 0, cipherBytes.Length);
+			return Encoding.UTF8.GetString(plainBytes);
 		}
 		catch (Exception)
 		{
@@ -443,7 +433,7 @@ public class Login : MonoBehaviour
 
 	public void OnBtnEncryption()
 	{
-		str = AESEncrypt(txt3, mkey, IV);
+		str = AESEncrypt(loginJson, mkey, IV);
 		txttest = str;
 	}
 
@@ -459,9 +449,9 @@ public class Login : MonoBehaviour
 			Debug.Log(www.text);
 		}
 		string text = www.text;
-		int num = text.IndexOf("Data") + 7;
-		int num2 = text.IndexOf("BackUrl") - 5;
-		LoginReturntxt = (num < 7 || num2 < num - 2) ? string.Empty : text.Substring(num, num2 - num + 2);
+		int dataStart = text.IndexOf("Data") + 7;
+		int dataEnd = text.IndexOf("BackUrl") - 5;
+		LoginReturntxt = (dataStart < 7 || dataEnd < dataStart - 2) ? string.Empty : text.Substring(dataStart, dataEnd - dataStart + 2);
 		Rrrrr.text = "pp" + www.text;
 		if (LoginReturntxt != string.Empty)
 		{

@@ -222,9 +222,8 @@ public class ReadFile : MonoBehaviour
 
 	private void CreateFile(string path, string name, string info)
 	{
-		StreamWriter streamWriter;
 		FileInfo fileInfo = new FileInfo(path + "//" + name);
-		streamWriter = ((!fileInfo.Exists) ? fileInfo.CreateText() : fileInfo.AppendText());
+		StreamWriter streamWriter = fileInfo.Exists ? fileInfo.AppendText() : fileInfo.CreateText();
 		streamWriter.WriteLine(info);
 		streamWriter.Close();
 		streamWriter.Dispose();
@@ -478,7 +477,7 @@ public class Methodes : MonoBehaviour
 	{
 		if (anim.IsPlaying("BTNScale") && anim["BTNScale"].normalizedTime >= 0.9f)
 		{
-			base.transform.localScale = new Vector3(1.2f, 1.2f, 1.2f);
+			transform.localScale = new Vector3(1.2f, 1.2f, 1.2f);
 			anim.Stop();
 		}
 	}

@@ -97,7 +97,7 @@ public class CameraRotate : MonoBehaviour
         float movespeedZ = movepos.y;
         // Moves along the camera's forward and right axes, scaled by movepos, speed and frame
         // time.
-        Vector3 pos = transform.position+(Matrix4x4.TRS(Vector3.zero, rotation, new Vector3(1, 1, 1)).MultiplyPoint(Vector3.forward) * movespeedZ + Matrix4x4.TRS(Vector3.zero, rotation, new Vector3(1, 1, 1)).MultiplyPoint(Vector3.right) * movespeedX) * speed * Time.deltaTime;
+        Vector3 pos = transform.position+(Matrix4x4.TRS(Vector3.zero, rotation, Vector3.one).MultiplyPoint(Vector3.forward) * movespeedZ + Matrix4x4.TRS(Vector3.zero, rotation, Vector3.one).MultiplyPoint(Vector3.right) * movespeedX) * speed * Time.deltaTime;
         // Height is pinned to 1.5, so looking up or down never lifts or sinks the body.
         _rigibody.position = new Vector3(pos.x, 1.5f, pos.z);
         

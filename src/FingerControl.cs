@@ -19,7 +19,6 @@ public class FingerControl : MonoBehaviour
 
     void Start()
     {
-        var angles = Quaternion.identity.eulerAngles;
         x = 165;
         y = 0;
         inAxisDarg = false;

@@ -783,7 +783,7 @@ public class Sence : MonoBehaviour
     {
         yield return new WaitForSeconds(1.5f);
         testvoice.mtestvoice.MaskImage.gameObject.SetActive(false);
-        testvoice.mtestvoice.Handle.GetComponent<Image>().color = new Color(1f, 1f, 1f, 1f);
+        testvoice.mtestvoice.Handle.GetComponent<Image>().color = Color.white;
     }
     IEnumerator delay(int code)
     {

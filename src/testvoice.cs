@@ -60,7 +60,7 @@ public class testvoice : MonoBehaviour
 
     int currentHour;
     int currentMinute;
-    int currentSccond;
+    int currentSecond;
 
     int clipHour;
     int clipMinute;
@@ -109,14 +109,13 @@ public class testvoice : MonoBehaviour
 
 
             float dis = Vector3.Distance(gam[0].transform.position, gam[1].transform.position);
-            float dis2 = gam[1].GetComponent<RectTransform>().anchoredPosition.x;
+            float secondX = gam[1].GetComponent<RectTransform>().anchoredPosition.x;
 
-            Vector3 pos = gam[0].GetComponent<RectTransform>().anchoredPosition;
-            float posadd = pos.x;
+            float firstX = gam[0].GetComponent<RectTransform>().anchoredPosition.x;
 
             // Centres the bar between the two markers on a fixed row at y = -505. Its width is the
             // distance between the markers and its height is 10.
-            gam[2].GetComponent<RectTransform>().anchoredPosition = new Vector3((posadd + dis2) / 2, -505, 0);
+            gam[2].GetComponent<RectTransform>().anchoredPosition = new Vector3((firstX + secondX) / 2, -505, 0);
             gam[2].GetComponent<RectTransform>().sizeDelta = new Vector2(dis, 10);
         }
 
@@ -1255,8 +1254,8 @@ public class testvoice : MonoBehaviour
     {
         currentHour = (int)music.time / 3600;
         currentMinute = (int)(music.time - currentHour * 3600) / 60;
-        currentSccond = (int)(music.time - currentHour * 3600 - currentMinute * 60);
-        audioTimeText.text = string.Format("{0:D2}:{1:D2}/{2:D2}:{3:D2}", currentMinute, currentSccond, clipMinute, clipSecond);
+        currentSecond = (int)(music.time - currentHour * 3600 - currentMinute * 60);
+        audioTimeText.text = string.Format("{0:D2}:{1:D2}/{2:D2}:{3:D2}", currentMinute, currentSecond, clipMinute, clipSecond);
 
     }
 

@@ -14,9 +14,9 @@ public class UIController : MonoBehaviour {
     /// counter to 1, or the next toggle hides it again and nothing visibly changes.
     /// </summary>
     public int a = 1;//支付界面状态
-     int b = 1;//AI支付定金
-     int c = 1;//wx支付定金
-     int d = 1;//关于我自己
+     int aliPayState = 1;//AI支付定金
+     int wxPayState = 1;//wx支付定金
+     int aboutState = 1;//关于我自己
 
 	// Use this for initialization
 	void Start () {
@@ -43,7 +43,7 @@ public class UIController : MonoBehaviour {
         {
             PayImage.gameObject.SetActive(true);
             aboutImage.gameObject.SetActive(false);
-            d = 1;
+            aboutState = 1;
             a = 2;
 
         }
@@ -51,9 +51,9 @@ public class UIController : MonoBehaviour {
         {
             PayImage.gameObject.SetActive(false);
             wxPAYHalf_or_One.gameObject.SetActive(false);
-            c = 1;
+            wxPayState = 1;
             AIPAYHalf_or_One.gameObject.SetActive(false);
-            b = 1;
+            aliPayState = 1;
             a = 1;
 
         }
@@ -65,9 +65,9 @@ public class UIController : MonoBehaviour {
         PayImage.gameObject.SetActive(false);
         a = 1;
         wxPAYHalf_or_One.gameObject.SetActive(false);
-        c = 1;
+        wxPayState = 1;
         AIPAYHalf_or_One.gameObject.SetActive(false);
-        b = 1;
+        aliPayState = 1;
 
     }
 
@@ -78,17 +78,17 @@ public class UIController : MonoBehaviour {
     public void AIpayHalf_or_OnePanel()
     {
         wxPAYHalf_or_One.gameObject.SetActive(false);
-        c = 1;
-        if (b == 1)
+        wxPayState = 1;
+        if (aliPayState == 1)
         {
             AIPAYHalf_or_One.gameObject.SetActive(true);
-            b = 2;
+            aliPayState = 2;
 
         }
-        else if (b == 2)
+        else if (aliPayState == 2)
         {
             AIPAYHalf_or_One.gameObject.SetActive(false);
-            b = 1;
+            aliPayState = 1;
 
         }
     }
@@ -96,47 +96,47 @@ public class UIController : MonoBehaviour {
     public void wxpayHalf_or_OnePanel()
     {
         AIPAYHalf_or_One.gameObject.SetActive(false);
-        b = 1;
-        if (c == 1)
+        aliPayState = 1;
+        if (wxPayState == 1)
         {
             wxPAYHalf_or_One.gameObject.SetActive(true);
-            c = 2;
+            wxPayState = 2;
 
         }
-        else if (c == 2)
+        else if (wxPayState == 2)
         {
             wxPAYHalf_or_One.gameObject.SetActive(false);
-            c = 1;
+            wxPayState = 1;
 
         }
     }
 
     public void About_Myself()
     {
-        // Opening about hides the pay panel and both option panels and resets a, b and c, so their
-        // next toggle opens again.
-        if (d == 1)
+        // Opening about hides the pay panel and both option panels and resets a, aliPayState and
+        // wxPayState, so their next toggle opens again.
+        if (aboutState == 1)
         {
             aboutImage.gameObject.SetActive(true);
             PayImage.gameObject.SetActive(false);
             wxPAYHalf_or_One.gameObject.SetActive(false);
             AIPAYHalf_or_One.gameObject.SetActive(false);
-            b = 1;
-            c = 1;
-            d = 2;
+            aliPayState = 1;
+            wxPayState = 1;
+            aboutState = 2;
             a = 1;
         }
-        else if (d == 2)
+        else if (aboutState == 2)
         {
             aboutImage.gameObject.SetActive(false);
-            d = 1;
+            aboutState = 1;
         }
     }
 
     public void offabout_Myself()
     {
         aboutImage.gameObject.SetActive(false);
-        d = 1;
+        aboutState = 1;
     }
     public void changeScene()
     {

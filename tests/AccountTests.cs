@@ -30,7 +30,7 @@ public class AccountTests
         HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:1/");
         try
         {
-            Assert.DoesNotContain("Exception", App.Run("type PhoneInput " + App.Unpaid, "send Login jtos", "send Login MloginStart", "wait 1"));
+            Assert.DoesNotContain("Exception", App.LogIn(App.Unpaid));
             Assert.Equal("Login", Host.Scene);
         }
         finally

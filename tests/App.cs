@@ -54,10 +54,11 @@ public static class App
         return log.ToString();
     }
 
-    public static void LogIn(string phoneNumber)
+    /// <summary>Signs in from a fresh login screen and gives back what was logged meanwhile.</summary>
+    public static string LogIn(string phoneNumber)
     {
         Open("Login");
-        Run("type PhoneInput " + phoneNumber, "send Login jtos", "send Login MloginStart", "wait 1");
+        return Run("type PhoneInput " + phoneNumber, "send Login jtos", "send Login MloginStart", "wait 1");
     }
 
     public static T Get<T>(string name) => GameObject.Find(name).GetComponent<T>();
